@@ -37,7 +37,9 @@ namespace InstallCert
                 store.Close();
             }
             catch (Exception)
-            {}
+            {
+                Environment.ExitCode = 1;
+            }
         }
     }
 }
